@@ -303,6 +303,7 @@ public class LeaderBoard : QuiScreen {
 
 		//Sorting the scores!!
 		FbL.Sort(new myCompareScoreClass());
+		levelstats.TotalFriendsCount = FriendsCount;
 		for (int i =0; i<FbL.Count; i++) {
 			Debug.Log(((FacebookLeaderBoard)FbL[i]).name+"::::::::::::::::"+((FacebookLeaderBoard)FbL[i]).score);
 		}

@@ -740,7 +740,7 @@ public class PlayerManager: MonoBehaviour {
 			// collision.
 			if(PlayerStateManager.pInstance.GameState != ePlayerState.Slide &&
 				PlayerStateManager.pInstance.GameState != ePlayerState.scary &&
-				PlayerStateManager.pInstance.GameState != ePlayerState.ballroll )
+				PlayerStateManager.pInstance.GameState != ePlayerState.Roll )
 			{
 				PlayerStateManager.pInstance.SetPlayerState(ePlayerState.Collisions);
 			}
@@ -795,7 +795,7 @@ public class PlayerManager: MonoBehaviour {
 			break;	
 		case "fly":
 			if(PlayerStateManager.pInstance.GameState == ePlayerState.scary ||
-			PlayerStateManager.pInstance.GameState == ePlayerState.ballroll)
+			PlayerStateManager.pInstance.GameState == ePlayerState.Roll)
 			{
 				fly = true;
 			}

@@ -71,3 +71,27 @@ using UnityEngine;
 		AfriElephant,
 		Rhino,
 	}
+
+	/// <summary>
+	/// Animation state of a jumping prop (jumppani); separate from the runner's PlayerStateManager.
+	/// </summary>
+	public class animationState : MonoBehaviour
+	{
+		_ePlayerState mState = _ePlayerState.Normal;
+
+		static animationState mInstance = null;
+		public static animationState pInstance
+		{
+			get { return mInstance; }
+		}
+
+		void Awake()
+		{
+			mInstance = this;
+		}
+
+		public void SetPlayerState(_ePlayerState state)
+		{
+			mState = state;
+		}
+	}

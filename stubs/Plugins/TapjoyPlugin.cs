@@ -1,0 +1,125 @@
+// Stand-in for the Tapjoy Unity plugin (TapjoyPlugin), written from the calls in menuScreen.cs and
+// Qui_GetCoins.cs. An ad and offer service: connecting succeeds, the balance is 0 points, spending
+// takes from that balance, the offer wall opens and closes at once, and there are no ads.
+//
+// Compiled by src/Game.csproj, not by Plugins.csproj: viewOpened/viewClosed carry TapjoyViewType,
+// an enum declared in src (src/TapjoyViewType.cs), which the Plugins assembly cannot name because
+// Game references Plugins and not the reverse. Game.csproj needs:
+//   <Compile Include="../stubs/Plugins/TapjoyPlugin.cs" Link="Plugins/TapjoyPlugin.cs" />
+//
+// Every answer is raised on the next frame (from Runtime.BeforeUpdate), as the plugin's messages
+// from the Java side would arrive, to whoever is subscribed then.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class TapjoyPlugin
+{
+	static int balance = 0;
+	static readonly List<Action> pending = new List<Action>();
+
+	public static event Action connectCallSucceeded;
+	public static event Action connectCallFailed;
+	public static event Action<int> getTapPointsSucceeded;
+	public static event Action getTapPointsFailed;
+	public static event Action<int> spendTapPointsSucceeded;
+	public static event Action spendTapPointsFailed;
+	public static event Action awardTapPointsSucceeded;
+	public static event Action awardTapPointsFailed;
+	public static event Action<int> tapPointsEarned;
+	public static event Action getFullScreenAdSucceeded;
+	public static event Action getFullScreenAdFailed;
+	public static event Action getDisplayAdSucceeded;
+	public static event Action getDisplayAdFailed;
+	public static event Action videoAdStarted;
+	public static event Action videoAdFailed;
+	public static event Action videoAdCompleted;
+	public static event Action<TapjoyViewType> viewOpened;
+	public static event Action<TapjoyViewType> viewClosed;
+	public static event Action showOffersFailed;
+
+	/// <summary>Host side (tests): balance back to 0, answers not yet raised are dropped.</summary>
+	public static void Reset()
+	{
+		balance = 0;
+		pending.Clear();
+	}
+
+	public static void RequestTapjoyConnect(string appId, string secretKey)
+	{
+		Later(() => { if (connectCallSucceeded != null) connectCallSucceeded(); });
+	}
+
+	public static void SetCallbackHandler(string handlerName)
+	{
+	}
+
+	/// <summary>The balance as last known (always 0 here).</summary>
+	public static int QueryTapPoints()
+	{
+		return balance;
+	}
+
+	public static void GetTapPoints()
+	{
+		Later(() => { if (getTapPointsSucceeded != null) getTapPointsSucceeded(balance); });
+	}
+
+	/// <summary>Spends points from the balance when it holds them; reports the amount spent.</summary>
+	public static void SpendTapPoints(int points)
+	{
+		if (points >= 0 && points <= balance)
+		{
+			balance -= points;
+			Later(() => { if (spendTapPointsSucceeded != null) spendTapPointsSucceeded(points); });
+		}
+		else
+			Later(() => { if (spendTapPointsFailed != null) spendTapPointsFailed(); });
+	}
+
+	/// <summary>The offer wall opens on the next frame and closes on the one after.</summary>
+	public static void ShowOffers()
+	{
+		Later(() =>
+		{
+			if (viewOpened != null)
+				viewOpened(TapjoyViewType.OFFERWALL);
+			Later(() => { if (viewClosed != null) viewClosed(TapjoyViewType.OFFERWALL); });
+		});
+	}
+
+	/// <summary>There are no full-screen ads.</summary>
+	public static void GetFullScreenAd()
+	{
+		Later(() => { if (getFullScreenAdFailed != null) getFullScreenAdFailed(); });
+	}
+
+	public static void ShowFullScreenAd()
+	{
+	}
+
+	static void Later(Action a)
+	{
+		pending.Add(a);
+		Runtime.BeforeUpdate -= Deliver;
+		Runtime.BeforeUpdate += Deliver;
+	}
+
+	static void Deliver()
+	{
+		if (pending.Count == 0)
+			return;
+		Action[] now = pending.ToArray();
+		pending.Clear();
+		foreach (Action a in now)
+		{
+			// One failing handler must not lose the other answers (Unity logs and goes on).
+			try { a(); }
+			catch (Exception e)
+			{
+				Debug.LogError("Exception in a Tapjoy callback: " + e);
+				Console.Error.WriteLine("Exception in a Tapjoy callback: " + e);
+			}
+		}
+	}
+}
