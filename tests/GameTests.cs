@@ -165,8 +165,7 @@ public class GameTests
 		// The invisibility timer is static and only zeroed when an invisibility ends; a new app
 		// starts it at 0.
 		InvisibleModeScript.tempTimer = 0;
-		GameObject pickup = Array.Find(runner.GetComponent<VehicleSpawnScript>().powers, p => p.tag == power);
-		UnityEngine.Object.Instantiate(pickup, runner.position + runner.forward * 3, Quaternion.identity);
+		PlacePickup(runner, power);
 		Func<bool> on = () => power == "ballroll" ? GameStats.ballRollbool : power == "scaryscary" ? GameStats.ScaryAutoRotate
 			: power == "skateboard" ? GameStats.skatebool : GameStats.invisibleOn;
 		ePlayerState state = power == "ballroll" ? ePlayerState.Roll : power == "scaryscary" ? ePlayerState.scary
@@ -180,6 +179,25 @@ public class GameTests
 		Assert.True(on());
 		RunUntil(() => !on(), 3);
 		Assert.Equal(ePlayerState.Normal, State);
+	}
+
+	/// <summary>Puts a power-up pickup on the track 3 units ahead of the runner.</summary>
+	static void PlacePickup(Transform runner, string power)
+	{
+		GameObject pickup = Array.Find(runner.GetComponent<VehicleSpawnScript>().powers, p => p.tag == power);
+		UnityEngine.Object.Instantiate(pickup, runner.position + runner.forward * 3, Quaternion.identity);
+	}
+
+	[Fact]
+	public void ARollingRunnerPassesUnderASlideObstacle()
+	{
+		Transform runner = Boot();
+		PlacePickup(runner, "ballroll");
+		RunUntil(() => GameStats.ballRollbool, 1);
+		GameObject bar = Build.Obj("bar", null, "slideobstacle", 0, 1.2f, runner.position.z + 4);
+		Build.Box(bar, 6, 1.3f, 1);
+		RunUntil(() => runner.position.z > bar.transform.position.z + 2, 1);
+		Assert.Equal(ePlayerState.Roll, State);
 	}
 
 	[Fact]

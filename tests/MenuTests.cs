@@ -21,10 +21,6 @@ public class MenuTests : IDisposable
 		Runtime.Reset();
 		Runtime.LogWriter = log;
 		TapjoyPlugin.Reset();
-		// Screens of earlier tests stay subscribed to the plugin's static events (no OnLeave at unload).
-		foreach (FieldInfo f in typeof(TapjoyPlugin).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
-			if (typeof(Delegate).IsAssignableFrom(f.FieldType))
-				f.SetValue(null, null);
 		FacebookAndroid.Reset();
 		FacebookAndroid.dataFile = "";
 		TwitterAndroid.Reset();
@@ -203,36 +199,56 @@ public class MenuTests : IDisposable
 		Assert.Equal(250, PlayerPrefs.GetInt("Coins"));
 	}
 
-	[Fact]
-	public void TheLeaderboardListsFriendsByScore()
+	/// <summary>Signs in to the leaderboard with these friends (from a temporary file, since posting
+	/// a score writes into it) and refreshes it.</summary>
+	static void OpenLeaderboard(string friends)
 	{
 		string data = Path.Combine(Path.GetTempPath(), "menutests-friends-" + Guid.NewGuid() + ".json");
-		File.Copy(Path.Combine(AppContext.BaseDirectory, "data", "friends.json"), data);
+		File.WriteAllText(data, friends);
 		try
 		{
 			FacebookAndroid.dataFile = data;
-			PlayerPrefs.SetInt("HighScore", 150);
 			Host.Boot();
 			Tap("Leaderboard");
 			Tap("Connect");      // signs in
 			Tap("Connect");      // grants publishing
 			Tap("Refresh");
 			Runtime.Run(1f);
-
-			string[] names = { "Bob", "Me", "Ann" }, scores = { "300", "150", "90" };
-			Assert.Equal(names, GUI.Drawn.Where(r => r.Kind == "Label" && (names.Contains(r.Caption) || r.Caption == "Cid"))
-				.Select(r => r.Caption));
-			for (int i = 0; i < names.Length; i++)
-			{
-				Assert.Equal(scores[i], Drawn(scores[i], names[i]).Caption);
-				Assert.Equal(names[i], Drawn(names[i], (i + 1).ToString()).Caption);
-			}
-			Assert.DoesNotContain(GUI.Drawn, r => r.Caption == "Connect" || r.Caption == "Loading...");
 		}
 		finally
 		{
 			File.Delete(data);
 		}
+	}
+
+	[Fact]
+	public void TheLeaderboardListsFriendsByScore()
+	{
+		PlayerPrefs.SetInt("HighScore", 150);
+		OpenLeaderboard(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", "friends.json")));
+
+		string[] names = { "Bob", "Me", "Ann" }, scores = { "300", "150", "90" };
+		Assert.Equal(names, GUI.Drawn.Where(r => r.Kind == "Label" && (names.Contains(r.Caption) || r.Caption == "Cid"))
+			.Select(r => r.Caption));
+		for (int i = 0; i < names.Length; i++)
+		{
+			Assert.Equal(scores[i], Drawn(scores[i], names[i]).Caption);
+			Assert.Equal(names[i], Drawn(names[i], (i + 1).ToString()).Caption);
+		}
+		Assert.DoesNotContain(GUI.Drawn, r => r.Caption == "Connect" || r.Caption == "Loading...");
+	}
+
+	[Fact]
+	public void AFullLeaderboardShowsItsFirstPage()
+	{
+		// Eleven friends and the player: twelve entries for ten rows.
+		OpenLeaderboard("{\"me\": {\"id\": \"1\", \"name\": \"Me\"}, \"friends\": [" + string.Join(",", Enumerable.Range(2, 11)
+			.Select(i => "{\"id\": \"" + i + "\", \"name\": \"F" + i + "\", \"scores\": {\"YOUR_FACEBOOK_APP_ID\": " + i * 10 + "}}")) + "]}");
+
+		Assert.Equal("F12", Drawn("F12", "1").Caption);
+		QuiItem[] rows = Screen("LeaderBoard")._UiItems.Where(i => i._Type == QuiType.LeaderBoardTemplate && i._Visibility).ToArray();
+		Assert.Equal(10, rows.Length);
+		Assert.Equal(new[] { "10", "F3", "30" }, new[] { rows[9]._Caption, rows[9]._Name, rows[9]._highscore });
 	}
 
 	[Fact]

@@ -11,6 +11,7 @@
 // from the Java side would arrive, to whoever is subscribed then.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
 public static class TapjoyPlugin
@@ -38,11 +39,14 @@ public static class TapjoyPlugin
 	public static event Action<TapjoyViewType> viewClosed;
 	public static event Action showOffersFailed;
 
-	/// <summary>Host side (tests): balance back to 0, answers not yet raised are dropped.</summary>
+	/// <summary>Host side (tests): a fresh app: balance 0, no answers pending, nobody subscribed.</summary>
 	public static void Reset()
 	{
 		balance = 0;
 		pending.Clear();
+		foreach (FieldInfo f in typeof(TapjoyPlugin).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
+			if (typeof(Delegate).IsAssignableFrom(f.FieldType))
+				f.SetValue(null, null);
 	}
 
 	public static void RequestTapjoyConnect(string appId, string secretKey)
