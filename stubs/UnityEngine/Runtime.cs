@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
-    /// <summary>Host side of the engine: scenes, the frame loop and object lifetime (see notes/host-api.md).</summary>
+    /// <summary>Host side of the engine: scenes, the frame loop and object lifetime, used by the Player and tests.</summary>
     public static class Runtime
     {
         static readonly List<GameObject> objects = new List<GameObject>();               // creation order, prefabs included
@@ -94,7 +94,7 @@ namespace UnityEngine
             for (int i = 0; i < n; i++) Step();
         }
 
-        /// <summary>One frame, in the order of host-api.md.</summary>
+        /// <summary>One frame: input, BeforeUpdate, Start, FixedUpdate, triggers, Update, coroutines, LateUpdate, OnGUI, end-of-frame destroys and loads, then time advances.</summary>
         public static void Step()
         {
             frame++;
