@@ -127,7 +127,7 @@ namespace UnityPlayer
 				sb.AppendLine("screens " + string.Join(", ", names));
 			}
 			foreach (GUI.Record r in GUI.Drawn)
-				sb.AppendLine(r.Kind + " \"" + r.Caption + "\" " + Box(r.Pixels));
+				sb.AppendLine(r.Kind + " \"" + r.Caption + "\" " + Box(r.Pixels) + (r.Enabled ? "" : " disabled"));
 			foreach (UIButton b in UIButton.visibleButtons)
 				sb.AppendLine("UIButton \"" + b.filename + "\" " + Box(b.rect));
 			Camera cam = Camera.mainCamera;

@@ -37,6 +37,8 @@ namespace UnityEngine
             public string Kind;
             public string Caption;
             public Rect Pixels;
+            /// <summary>GUI.enabled when it was drawn: a disabled control ignores taps.</summary>
+            public bool Enabled;
             public override string ToString() { return Kind + " \"" + Caption + "\" " + Pixels; }
         }
 
@@ -100,7 +102,7 @@ namespace UnityEngine
         static Rect Draw(string kind, string caption, Rect r)
         {
             Rect px = ToPixels(r);
-            if (Visible(px)) Drawn.Add(new Record { Kind = kind, Caption = caption ?? "", Pixels = px });
+            if (Visible(px)) Drawn.Add(new Record { Kind = kind, Caption = caption ?? "", Pixels = px, Enabled = enabled });
             return px;
         }
 

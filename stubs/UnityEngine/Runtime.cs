@@ -94,7 +94,7 @@ namespace UnityEngine
             for (int i = 0; i < n; i++) Step();
         }
 
-        /// <summary>One frame: input, BeforeUpdate, Start, FixedUpdate, triggers, Update, coroutines, LateUpdate, OnGUI, end-of-frame destroys and loads, then time advances.</summary>
+        /// <summary>One frame: input, BeforeUpdate, Start (and on the first frame OnApplicationFocus), FixedUpdate, triggers, Update, coroutines, LateUpdate, OnGUI, end-of-frame destroys and loads, then time advances.</summary>
         public static void Step()
         {
             frame++;
@@ -106,6 +106,8 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour b in Scripts())
                 if (Live(b) && !b.started) { b.started = true; Messages.Send(b, "Start"); }
+            // The app has the focus from its first frame on.
+            if (frame == 1) Broadcast("OnApplicationFocus", true);
             if (Time.timeScale > 0f) SendToAll("FixedUpdate");
             Physics.UpdateTriggers();
             SendToAll("Update");
