@@ -46,7 +46,7 @@ public static class FacebookAndroid
 	{
 		signedIn = false;
 		permissions.Clear();
-		Facebook.pending.Clear();
+		Facebook.answers.Clear();
 	}
 
 	public static void init(bool printDebug)
@@ -118,7 +118,7 @@ public static class FacebookAndroid
 public class Facebook
 {
 	static readonly Facebook theInstance = new Facebook();
-	internal static readonly List<Action> pending = new List<Action>();
+	internal static readonly PluginAnswers answers = new PluginAnswers("Facebook");
 
 	public static Facebook instance
 	{
@@ -225,7 +225,7 @@ public class Facebook
 				posted = true;
 			}
 		}
-		Later(() => { if (completionHandler != null) completionHandler(posted); });
+		answers.Later(() => { if (completionHandler != null) completionHandler(posted); });
 	}
 
 	// ---- answers ----
@@ -253,32 +253,7 @@ public class Facebook
 				catch (GraphError e) { error = e.Message; }
 			}
 		}
-		Later(() => { if (handler != null) handler(error, result); });
-	}
-
-	static void Later(Action a)
-	{
-		pending.Add(a);
-		Runtime.BeforeUpdate -= Deliver;
-		Runtime.BeforeUpdate += Deliver;
-	}
-
-	static void Deliver()
-	{
-		if (pending.Count == 0)
-			return;
-		Action[] now = pending.ToArray();
-		pending.Clear();
-		foreach (Action a in now)
-		{
-			// One failing handler must not lose the other answers (Unity logs and goes on).
-			try { a(); }
-			catch (Exception e)
-			{
-				Debug.LogError("Exception in a Facebook callback: " + e);
-				Console.Error.WriteLine("Exception in a Facebook callback: " + e);
-			}
-		}
+		answers.Later(() => { if (handler != null) handler(error, result); });
 	}
 
 	// ---- the data file ----

@@ -7,17 +7,15 @@
 // Game references Plugins and not the reverse. Game.csproj needs:
 //   <Compile Include="../stubs/Plugins/TapjoyPlugin.cs" Link="Plugins/TapjoyPlugin.cs" />
 //
-// Every answer is raised on the next frame (from Runtime.BeforeUpdate), as the plugin's messages
+// Every answer is raised on the next frame (PluginAnswers), as the plugin's messages
 // from the Java side would arrive, to whoever is subscribed then.
 using System;
-using System.Collections.Generic;
 using System.Reflection;
-using UnityEngine;
 
 public static class TapjoyPlugin
 {
 	static int balance = 0;
-	static readonly List<Action> pending = new List<Action>();
+	static readonly PluginAnswers answers = new PluginAnswers("Tapjoy");
 
 	public static event Action connectCallSucceeded;
 	public static event Action connectCallFailed;
@@ -43,7 +41,7 @@ public static class TapjoyPlugin
 	public static void Reset()
 	{
 		balance = 0;
-		pending.Clear();
+		answers.Clear();
 		foreach (FieldInfo f in typeof(TapjoyPlugin).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
 			if (typeof(Delegate).IsAssignableFrom(f.FieldType))
 				f.SetValue(null, null);
@@ -51,7 +49,7 @@ public static class TapjoyPlugin
 
 	public static void RequestTapjoyConnect(string appId, string secretKey)
 	{
-		Later(() => { if (connectCallSucceeded != null) connectCallSucceeded(); });
+		answers.Later(() => { if (connectCallSucceeded != null) connectCallSucceeded(); });
 	}
 
 	public static void SetCallbackHandler(string handlerName)
@@ -66,7 +64,7 @@ public static class TapjoyPlugin
 
 	public static void GetTapPoints()
 	{
-		Later(() => { if (getTapPointsSucceeded != null) getTapPointsSucceeded(balance); });
+		answers.Later(() => { if (getTapPointsSucceeded != null) getTapPointsSucceeded(balance); });
 	}
 
 	/// <summary>Spends points from the balance when it holds them; reports the amount spent.</summary>
@@ -75,55 +73,30 @@ public static class TapjoyPlugin
 		if (points >= 0 && points <= balance)
 		{
 			balance -= points;
-			Later(() => { if (spendTapPointsSucceeded != null) spendTapPointsSucceeded(points); });
+			answers.Later(() => { if (spendTapPointsSucceeded != null) spendTapPointsSucceeded(points); });
 		}
 		else
-			Later(() => { if (spendTapPointsFailed != null) spendTapPointsFailed(); });
+			answers.Later(() => { if (spendTapPointsFailed != null) spendTapPointsFailed(); });
 	}
 
 	/// <summary>The offer wall opens on the next frame and closes on the one after.</summary>
 	public static void ShowOffers()
 	{
-		Later(() =>
+		answers.Later(() =>
 		{
 			if (viewOpened != null)
 				viewOpened(TapjoyViewType.OFFERWALL);
-			Later(() => { if (viewClosed != null) viewClosed(TapjoyViewType.OFFERWALL); });
+			answers.Later(() => { if (viewClosed != null) viewClosed(TapjoyViewType.OFFERWALL); });
 		});
 	}
 
 	/// <summary>There are no full-screen ads.</summary>
 	public static void GetFullScreenAd()
 	{
-		Later(() => { if (getFullScreenAdFailed != null) getFullScreenAdFailed(); });
+		answers.Later(() => { if (getFullScreenAdFailed != null) getFullScreenAdFailed(); });
 	}
 
 	public static void ShowFullScreenAd()
 	{
-	}
-
-	static void Later(Action a)
-	{
-		pending.Add(a);
-		Runtime.BeforeUpdate -= Deliver;
-		Runtime.BeforeUpdate += Deliver;
-	}
-
-	static void Deliver()
-	{
-		if (pending.Count == 0)
-			return;
-		Action[] now = pending.ToArray();
-		pending.Clear();
-		foreach (Action a in now)
-		{
-			// One failing handler must not lose the other answers (Unity logs and goes on).
-			try { a(); }
-			catch (Exception e)
-			{
-				Debug.LogError("Exception in a Tapjoy callback: " + e);
-				Console.Error.WriteLine("Exception in a Tapjoy callback: " + e);
-			}
-		}
 	}
 }
