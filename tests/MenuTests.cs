@@ -266,13 +266,17 @@ public class MenuTests : IDisposable
 	public void TheAchievementsScreenEnablesOnlyUnlockedEntries()
 	{
 		PlayerPrefs.SetString("Achievment2", "Unlocked");
+		PlayerPrefs.SetString("Achievment10", "Unlocked");
 		PlayerPrefs.SetString("Achievment19", "Unlocked");
 		PlayerPrefs.SetString("Achievment5", "Locked");
 		Host.Boot();
 		Tap("Achievements");
 		Runtime.Step();
 		for (int n = 1; n <= 19; n++)
-			Assert.Equal(n == 2 || n == 19, Screen("Achievements").FindItem("Achievment" + n)._Enable);
+			Assert.Equal(n == 2 || n == 10 || n == 19, Screen("Achievements").FindItem("Achievment" + n)._Enable);
+		// A swipe up over the list scrolls it 150 pixels: the tenth entry comes into the view (y 130 to 470).
+		Host.Swipe("up");
+		Assert.Contains(GUI.Drawn, r => r.Caption == "Unlocked" && r.Enabled && r.Pixels == new Rect(480, 385, 200, 40));
 	}
 
 	[Fact]

@@ -350,11 +350,18 @@ namespace UnityPlayer
 			return Asset(s);
 		}
 
+		/// <summary>Where a city section's spawn points stand along it, and in which lane. The pool puts
+		/// two beetles on points 1 to 3 and two slower trucks on 3 to 6: point 1 stands alone in the
+		/// right lane, 2 to 4 in the left one far enough behind it to change lanes between them, and
+		/// trucks on 5 and 6 are past the junction before the runner turns there. Nothing places on 7 and 8.</summary>
+		static readonly float[] CitySpawnZ = { 6, 16, 26, 36, 55, 60, 31, 46 };
+		static readonly bool[] CitySpawnRight = { true, false, false, false, true, true, true, true };
+
 		/// <summary>A city section: the eight vehicle spawn points, coins and a walker.</summary>
 		static void City(Transform t)
 		{
 			for (int i = 0; i < 8; i++)
-				B.Obj("VehicleSpawnPoint" + (i + 1), t, null, i % 2 == 0 ? -Lane : Lane, 0, 10 + 4 * i);
+				B.Obj("VehicleSpawnPoint" + (i + 1), t, null, CitySpawnRight[i] ? Lane : -Lane, 0, CitySpawnZ[i]);
 			Coins(t, Lane, 12, 4);
 			Walker(t, -4.5f, 12);
 		}

@@ -142,6 +142,8 @@ namespace UnityPlayer
 						sb.AppendLine("object " + go.name + " at " + (int)p.x + " " + (int)(Screen.height - p.y));
 				}
 			}
+			if (AudioListener.pause)
+				sb.AppendLine("audio paused");
 			sb.AppendLine("coins " + levelstats.Coins + " saved " + PlayerPrefs.GetInt("Coins") +
 				" score " + levelstats.score + " meters " + levelstats.meters);
 			return sb.ToString();

@@ -98,5 +98,6 @@ public static class TapjoyPlugin
 
 	public static void ShowFullScreenAd()
 	{
+		UnityEngine.Debug.Log("TapjoyPlugin.ShowFullScreenAd: there is no ad to show");
 	}
 }

@@ -191,10 +191,22 @@ namespace UnityEngine
         public static void BeginGroup(Rect position) { Push(position, new Vector2(position.x, position.y)); }
         public static void EndGroup() { Pop(); }
 
-        /// <summary>Contents are placed at position minus the view rect's origin minus the scroll position.</summary>
+        /// <summary>
+        /// A drag that began inside the view moves the scroll position, kept between 0 and the content
+        /// less the visible rect. Contents are placed at position minus the view rect's origin minus it.
+        /// </summary>
         public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
         {
-            Push(position, new Vector2(position.x - viewRect.x - scrollPosition.x, position.y - viewRect.y - scrollPosition.y));
+            Push(position, Vector2.zero);
+            Vector2 d = Input.DragDelta;
+            if (d != Vector2.zero && clips[clips.Count - 1].Contains(Input.DragStart))
+            {
+                Vector2 g = mMatrix.UnmapPoint(d.x, d.y) - mMatrix.UnmapPoint(0, 0);
+                scrollPosition = new Vector2(
+                    Mathf.Clamp(scrollPosition.x - g.x, 0, Math.Max(0, viewRect.width - position.width)),
+                    Mathf.Clamp(scrollPosition.y - g.y, 0, Math.Max(0, viewRect.height - position.height)));
+            }
+            offsets[offsets.Count - 1] += new Vector2(position.x - viewRect.x - scrollPosition.x, position.y - viewRect.y - scrollPosition.y);
             return scrollPosition;
         }
         public static void EndScrollView() { Pop(); }

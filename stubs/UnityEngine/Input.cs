@@ -40,6 +40,7 @@ namespace UnityEngine
         static HashSet<string> buttons = new HashSet<string>(), buttonsPrev = new HashSet<string>();
         static readonly Queue<Touch[]> touchQueue = new Queue<Touch[]>();
         static Touch[] current = new Touch[0];
+        static Vector2 dragLast;
 
         // ---- host side ----
 
@@ -59,6 +60,7 @@ namespace UnityEngine
         // Frame step 1.
         internal static void BeginFrame()
         {
+            float oldX = mx, oldY = my;
             mouseDownPrev = mouseDown;
             bool changed = false;
             while (mouseQueue.Count > 0)
@@ -78,6 +80,22 @@ namespace UnityEngine
             buttonsPrev = new HashSet<string>(buttons);
             Apply(buttonQueue, buttons);
             if (touchQueue.Count > 0) current = touchQueue.Dequeue();
+            TrackDrag(oldX, oldY);
+        }
+
+        // The first touch, else the held mouse: where the press began and how far it moved this frame.
+        static void TrackDrag(float oldX, float oldY)
+        {
+            DragDelta = Vector2.zero;
+            if (current.Length > 0)
+            {
+                var p = new Vector2(current[0].position.x, Screen.height - current[0].position.y);
+                if (current[0].phase == TouchPhase.Began) DragStart = p;
+                else DragDelta = p - dragLast;
+                dragLast = p;
+            }
+            else if (mouseDown && !mouseDownPrev) DragStart = new Vector2(mx, my);
+            else if (mouseDownPrev) DragDelta = new Vector2(mx - oldX, my - oldY);
         }
 
         static void Apply<K>(Dictionary<K, Queue<bool>> queues, HashSet<K> held)
@@ -107,10 +125,13 @@ namespace UnityEngine
             keys = new HashSet<KeyCode>(); keysPrev = new HashSet<KeyCode>();
             buttons = new HashSet<string>(); buttonsPrev = new HashSet<string>();
             current = new Touch[0];
+            DragStart = DragDelta = dragLast = Vector2.zero;
         }
 
         internal static bool MouseUpThisFrame { get { return !mouseDown && mouseDownPrev; } }
         internal static Vector2 MousePixel { get { return new Vector2(mx, my); } }
+        /// <summary>A drag in pixels, top-left origin: where it began, and its move this frame.</summary>
+        internal static Vector2 DragStart, DragDelta;
 
         // ---- Unity API ----
 

@@ -365,12 +365,14 @@ namespace UnityEngine
         public override string ToString() { return "Origin: " + mOrigin + ", Dir: " + mDirection; }
     }
 
-    /// <summary>Seeded with a fixed value so runs repeat; Runtime.Reset puts the seed back.</summary>
+    /// <summary>Seeded with a fixed value so runs repeat (the Player sets seed); Runtime.Reset puts the seed back.</summary>
     public static class Random
     {
         internal const int Seed = 12345;
         static System.Random rng = new System.Random(Seed);
         internal static void ResetSeed() { rng = new System.Random(Seed); }
+        /// <summary>Setting it restarts the sequence from that seed.</summary>
+        public static int seed { set { rng = new System.Random(value); } }
 
         /// <summary>min inclusive, max exclusive.</summary>
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
