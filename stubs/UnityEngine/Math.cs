@@ -370,7 +370,7 @@ namespace UnityEngine
     {
         internal const int Seed = 12345;
         static System.Random rng = new System.Random(Seed);
-        internal static void ResetSeed() { rng = new System.Random(Seed); }
+        internal static void ResetSeed() { seed = Seed; }
         /// <summary>Setting it restarts the sequence from that seed.</summary>
         public static int seed { set { rng = new System.Random(value); } }
 
