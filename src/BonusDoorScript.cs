@@ -23,12 +23,11 @@ public class BonusDoorScript : MonoBehaviour {
 			// door stands still or moves backward.
 			float step = PlayerManager.savePlayerSpeed-6;
 			transform.Translate(Vector3.forward * Time.deltaTime * step,Space.Self);
-			// The distance is not reset, so after one trip later sets of the flag stop the door
-			// after a single frame.
 			distanceTravelled += Time.deltaTime * step;
 			if(distanceTravelled > endPosition)
 			{
 				move=false;
+				distanceTravelled = 0;
 			}
 		}
 	}

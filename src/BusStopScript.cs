@@ -37,6 +37,7 @@ public class BusStopScript : MonoBehaviour {
 		if(distanceTravelled > endPosition)
 		{
 			move=false;
+			distanceTravelled = 0;
 		}
 	}
 

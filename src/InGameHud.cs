@@ -17,10 +17,10 @@ public class InGameHud : MonoBehaviour
 			// On collision or dart death, the game over screen opens after two seconds unless the
 			// state is back to Normal by then.
 			if (PlayerStateManager.pInstance.GameState == ePlayerState.Collisions ||PlayerStateManager.pInstance.GameState == ePlayerState.DartDeath) {
-				displayBackup = true;
-				if (displayBackup) {
+				if (!displayBackup) {
 					StartCoroutine ("corotineFunc");
 				}
+				displayBackup = true;
 			} else {
 				// Any other state cancels a pending switch.
 				StopCoroutine("corotineFunc");

@@ -107,8 +107,8 @@ public class LeaderBoard : QuiScreen {
 		levelstats.HighScore = PlayerPrefs.GetInt ("HighScore", 1);
 		gotTheScore = false;
 		gotThePic = false;
-		// Starts at 1 to count the player; GetScoreCallBack adds one for each friend with a score
-		// for this app.
+		// Starts at 1 to count the player; GetFriendsScore adds one for each friend it puts on the
+		// board.
 		FriendsCount = 1;
 
 
@@ -169,7 +169,7 @@ public class LeaderBoard : QuiScreen {
 			// below is filled with the local score.
 			OnEnter();
 			Debug.Log("ONENTERRRRRRRRRRRRRRRRRRRRRRRR");
-			levelstats.HighScore = PlayerPrefs.GetInt ("TotalScore", 80);
+			levelstats.HighScore = PlayerPrefs.GetInt ("HighScore", 0);
 			FBbtn._Enable = true;
 			FBbtn._Visibility = true;
 			FBText._Enable = true;
@@ -284,6 +284,7 @@ public class LeaderBoard : QuiScreen {
 				temp1.score=localScore;
 				temp1.pic=profileImge2;
 				FbL.Add(temp1);
+				FriendsCount++;
 			}
 			// Reset before the next friend so the wait loop blocks until the next callback.
 			gotTheScore=false;
@@ -361,7 +362,6 @@ public class LeaderBoard : QuiScreen {
 
 
 						Prime31.Utils.logObject(data1["score"]);
-						FriendsCount++;
 						localScore= System.Convert.ToInt32(data1["score"]);
 						gotTheScore = true;
 						break;
@@ -415,6 +415,8 @@ public class LeaderBoard : QuiScreen {
 			if (error != null)
 			{
 				Debug.LogError(error);
+				profileImge = profileImge2;
+				gotThePic = true;
 			}
 			else
 			{

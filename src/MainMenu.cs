@@ -2,7 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Creates a play button each time it is enabled; the play button loads the loading scene.
+/// Creates a play button each time it is enabled and destroys it when disabled; the play button
+/// loads the loading scene.
 /// </summary>
 public class MainMenu : UIScreen
 {
@@ -45,6 +46,7 @@ public class MainMenu : UIScreen
 		};
 		
 		addAllUIObjects = new ArrayList();
+		addAllUIObjects.Add(playbtn);
 	}
 	
 	/// <summary>

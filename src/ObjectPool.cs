@@ -27,10 +27,10 @@ public class ObjectPool : MonoBehaviour {
 	public static void positioning (Transform[] pos)
 	{
 		// Ints has an exclusive upper bound, so beetles get two different points from 0 to 2 and
-		// trucks two from 2 to 5.
+		// trucks two from 3 to 5.
 		int[] ints1 = returnsIntArrayWithoutDuplicates(0,3,2);
 
-		int[] ints2 = returnsIntArrayWithoutDuplicates(2,6,2);
+		int[] ints2 = returnsIntArrayWithoutDuplicates(3,6,2);
 		
 		// Only the first two beetles and trucks are placed; bikes are never placed here.
 		for(int i = 0; i < ints1.Length; i++)

@@ -111,6 +111,9 @@ public class PhaseManager : MonoBehaviour
 			tempPhase = currentPhase;
 			currentPhase = PrefabPhase;
 			randomPhase++;
+			if (randomPhase > phaseArraySize - 1) {
+				randomPhase = 0;
+			}
 			break;
 
 		case "doortrigger":

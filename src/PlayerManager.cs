@@ -157,7 +157,8 @@ public class PlayerManager: MonoBehaviour {
 			if (QuiManager.pInstance.IsScreenActive("pausePush"))
 			{
 				PlayerSkid();
-				audio.PlayOneShot(PlayerAudio.backGrnds);
+				if (!audio.isPlaying)
+					audio.PlayOneShot(PlayerAudio.backGrnds);
 				// Forward motion and distance pause while a turn is animating, so turns happen in
 				// place.
 				if (!startrotatingright && !startrotatingleft)
@@ -238,6 +239,7 @@ public class PlayerManager: MonoBehaviour {
 		{
 			// Set by a coin pickup; the spark is spawned here so the trigger only raises a flag.
 			dupSpark = Instantiate(coinSpark,transform.position,Quaternion.identity) as GameObject;
+			Destroy(dupSpark,0.12f);
 			sparkBool = false;
 		}
 		
@@ -698,9 +700,9 @@ public class PlayerManager: MonoBehaviour {
 						levelstats.swipe_right = false;
 					}
 					
-					// actualSpeed is set just before the check, so it always holds and each hit
-					// takes 3 off the speed.
-					actualSpeed = playerSpeed;
+					// A hit takes 3 off the normal speed once; more hits before cameraPath restores
+					// it take no more.
+					actualSpeed = savePlayerSpeed;
 					
 					if(playerSpeed > actualSpeed - 3)
 					{
@@ -727,9 +729,9 @@ public class PlayerManager: MonoBehaviour {
 			
 			if(GameStats.ScaryAutoRotate)
 			{
-				obj.transform.position = new Vector3(0,1000,0);
-				
 				dupPre = Instantiate(explPrefab,obj.transform.position,Quaternion.identity)as GameObject;
+				
+				obj.transform.position = new Vector3(0,1000,0);
 			}
 			
 			Destroy(dupPre,2);
@@ -743,6 +745,7 @@ public class PlayerManager: MonoBehaviour {
 				PlayerStateManager.pInstance.GameState != ePlayerState.Roll )
 			{
 				PlayerStateManager.pInstance.SetPlayerState(ePlayerState.Collisions);
+				GameStats.skatebool = false;
 			}
 			break;
 			
@@ -802,19 +805,19 @@ public class PlayerManager: MonoBehaviour {
 			break;
 		}
 		
-		// Ball roll smashes obstacles; the "Crates" tag here differs in case from "crates" above.
+		// Ball roll smashes obstacles.
 		if(GameStats.ballRollbool)
 		{
 			switch(obj.gameObject.tag)
 			{
 			case "vehicle_T":
+				dupPre = Instantiate(explPrefab,obj.transform.position,Quaternion.identity)as GameObject;
 				obj.transform.position = new Vector3(0,1000,0);
 				ballRoll.tempTimer = levelstats.powerTime+1;
-				dupPre = Instantiate(explPrefab,obj.transform.position,Quaternion.identity)as GameObject;
 
 				break;
 				
-			case "Crates":
+			case "crates":
 				DestroyObject(obj.gameObject);
 				dupPre = Instantiate(explPrefab,obj.transform.position,Quaternion.identity)as GameObject;
 				break;

@@ -165,8 +165,8 @@ public class QuiManager : MonoBehaviour
 			_ActiveScreens.Remove(prevEntry);
 			if (_ActiveScreens.Count>0)
 					prevEntry = _ActiveScreens[_ActiveScreens.Count-1];
-			// When the stack becomes empty prevEntry still holds the removed name, so that screen
-			// is shown again even though it is no longer on the stack.
+			else
+					prevEntry = string.Empty;
 			if (prevEntry != string.Empty)
 			{
 				_AllScreens[prevEntry].SetVisibilty(true);

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Steps one row of a sprite sheet across its columns by moving the texture offset. _lastIndex is
-/// static, so every SpriteSheet in the scene shares it.
+/// Steps one row of a sprite sheet across its columns by moving the texture offset.
 /// </summary>
 public class SpriteSheet : MonoBehaviour {
 	public int _uvTieX;
@@ -15,7 +14,7 @@ public class SpriteSheet : MonoBehaviour {
 	private Vector2 offset;
 	private float TimeSinceLastframe;
 
-	static public int _lastIndex = -1;
+	public int _lastIndex = -1;
 
 	
 	private void Start() {
@@ -42,7 +41,7 @@ public class SpriteSheet : MonoBehaviour {
 				index ++;
 			}
 
-			if(loop == true && index >= _uvTieX-1)
+			else if(loop == true && index >= _uvTieX-1)
 			{
 				index = 0;
 			}

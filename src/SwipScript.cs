@@ -25,8 +25,8 @@ public class SwipScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		Debug.Log(buttonDown);
-		// While Fire1 is held, the start point follows the pointer.
-		if (Input.GetButton("Fire1")) {
+		// A press of Fire1 takes the start point.
+		if (Input.GetButtonDown("Fire1")) {
 			InitialMousePos = Input.mousePosition;
 		}
 		if (Input.GetMouseButtonDown (0)){

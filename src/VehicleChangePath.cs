@@ -31,11 +31,7 @@ public class VehicleChangePath : MonoBehaviour {
 		else
 		{
 			gameObject.transform.LookAt(new Vector3(0,PlayerManager.rightLerpPath.position.y,0));
-			
+			transform.position = Vector3.Slerp(transform.position , new Vector3(PlayerManager.rightLerpPath.position.x,transform.position.y,transform.position.z),Time.deltaTime*20);
 		}
-		
-		// This runs in both branches, so a left move is followed by a move toward the right path's
-		// x in the same step.
-		transform.position = Vector3.Slerp(transform.position , new Vector3(PlayerManager.rightLerpPath.position.x,transform.position.y,transform.position.z),Time.deltaTime*20);
 	}
 }

@@ -17,6 +17,11 @@ public class jumpBtn : UIScreen {
 		// Starts hidden; Update shows it only while levelstats.cameraRotation is true.
 		jumpButton.hidden = true;
    }
+
+   void OnDisable()
+   {
+		jumpButton.destroy();
+   }
    
    // Update is called once per frame
    void Update()

@@ -10,8 +10,8 @@ public class menuRaycast : MonoBehaviour {
 	public Ray ray;
 	public RaycastHit hit;
 	/// <summary>
-	/// Cleared on the first hit and set again by the coroutine after the wait, so only one crate is
-	/// pending at a time. A tap that hits nothing leaves it set.
+	/// Cleared on the first hit of a crate and set again by the coroutine after the wait, so only one
+	/// crate is pending at a time. A tap that hits nothing or no crate leaves it set.
 	/// </summary>
 	bool touch = true;
 
@@ -85,6 +85,10 @@ public class menuRaycast : MonoBehaviour {
                         hit.collider.gameObject.GetComponent<shakeCrate>().shakeCrates = true;
                         StartCoroutine(CharacterSelection(hit.collider.gameObject));
                     }
+					else
+					{
+						touch = true;
+					}
 				
 					
 				}

@@ -199,8 +199,11 @@ public class tutorialScript : QuiScreen
                     PlayerPrefs.SetString("dartBool", "True");
                     tutoVisible = true;
                     // Any later lesson also marks the lane lesson done, so a skipped lane lesson
-                    // is never shown afterwards.
+                    // is never shown afterwards and its hints go.
                     LaneBool = true;
+                    LaneShift._Visibility = false;
+                    upDown._Visibility = false;
+                    skipTutorial._Visibility = false;
                     level = 2;
                 }
             }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityPlayer;
 using Xunit;
@@ -188,16 +190,134 @@ public class GameTests
 		UnityEngine.Object.Instantiate(pickup, runner.position + runner.forward * 3, Quaternion.identity);
 	}
 
-	[Fact]
-	public void ARollingRunnerPassesUnderASlideObstacle()
+	[Theory]
+	[InlineData("ballroll", ePlayerState.Roll)]
+	[InlineData("skateboard", ePlayerState.Collisions)]
+	public void ARollingRunnerPassesUnderASlideObstacleAndASkaterCrashes(string power, ePlayerState after)
 	{
 		Transform runner = Boot();
-		PlacePickup(runner, "ballroll");
-		RunUntil(() => GameStats.ballRollbool, 1);
+		PlacePickup(runner, power);
+		RunUntil(() => GameStats.ballRollbool || GameStats.skatebool, 1);
 		GameObject bar = Build.Obj("bar", null, "slideobstacle", 0, 1.2f, runner.position.z + 4);
 		Build.Box(bar, 6, 1.3f, 1);
-		RunUntil(() => runner.position.z > bar.transform.position.z + 2, 1);
-		Assert.Equal(ePlayerState.Roll, State);
+		RunUntil(() => runner.position.z > bar.transform.position.z + 2 || State == ePlayerState.Collisions, 1);
+		Runtime.Step();
+		Assert.Equal(after, State);
+	}
+
+	/// <summary>Scary mode and ball roll clear a crate or vehicle ahead: it leaves the track and
+	/// explodes where it stood.</summary>
+	[Theory]
+	[InlineData("scaryscary", "crates")]
+	[InlineData("ballroll", "crates")]
+	[InlineData("ballroll", "vehicle_T")]
+	public void APoweredRunnerSmashesAnObstacleWhereItStands(string power, string obstacle)
+	{
+		Transform runner = Boot();
+		PlacePickup(runner, power);
+		RunUntil(() => GameStats.ballRollbool || GameStats.ScaryAutoRotate, 1);
+		Vector3 at = runner.position + runner.forward * 4;
+		GameObject hit = Build.Obj("obstacle", null, obstacle, at.x, 0, at.z);
+		Build.Box(hit, 1, 0.4f, 1);
+		Func<GameObject> explosion = () => Runtime.AllObjects().FirstOrDefault(o => o.name == "explosion(Clone)");
+		RunUntil(() => explosion() != null, 1);
+		Assert.Equal(at.z, explosion().transform.position.z, 0);
+		Assert.True(explosion().transform.position.y < 5);
+		Assert.True(hit == null || hit.transform.position.y > 500);
+		Assert.NotEqual(ePlayerState.Collisions, State);
+	}
+
+	[Fact]
+	public void SideHitsInOneFrameSlowTheRunnerOnlyOnce()
+	{
+		Transform runner = Boot();
+		for (int i = 0; i < 2; i++)
+			Build.Box(Build.Obj("sides", null, "slowColliders", runner.position.x, 0, runner.position.z + 2), 2, 1.5f, 1);
+		float slowest = float.MaxValue;
+		for (int f = 0; f < 15; f++)
+		{
+			float z = runner.position.z;
+			Runtime.Step();
+			slowest = Math.Min(slowest, runner.position.z - z);
+		}
+		// 3 off the speed of 8 for that frame.
+		Assert.Equal(5 * Time.deltaTime, slowest, 3);
+	}
+
+	[Fact]
+	public void BonusLoopsWrapAroundTheSections()
+	{
+		Transform runner = Boot();
+		GameObject[] phases = runner.GetComponent<PhaseManager>().Phases;
+		PhaseManager.randomPhase = phases.Length - 1;
+		for (int i = 0; i < 2; i++)
+			Build.Box(Build.Obj("loop", null, "bonusLoop", 0, 0, runner.position.z + 2 + 2 * i), 6, 3, 0.5f);
+		Runtime.Run(1);
+		Assert.Equal(1, PhaseManager.randomPhase);
+		Assert.Equal(phases[0].tag, PhaseManager.PrefabPhase.tag);
+	}
+
+	[Fact]
+	public void BeetlesAndTrucksNeverShareASpawnPoint()
+	{
+		Transform runner = Boot();
+		GameObject city = (GameObject)UnityEngine.Object.Instantiate(runner.GetComponent<PhaseManager>().Phases[0], new Vector3(0, 0, 200), Quaternion.identity);
+		Transform[] points = Enumerable.Range(1, 8).Select(i => city.transform.FindChild("VehicleSpawnPoint" + i)).ToArray();
+		for (int n = 0; n < 20; n++)
+		{
+			ObjectPool.positioning(points);
+			foreach (GameObject beetle in ObjectPool.beetles.Take(2))
+				Assert.DoesNotContain(ObjectPool.trucks.Take(2), truck => truck.transform.position == beetle.transform.position);
+		}
+	}
+
+	[Fact]
+	public void AVehicleChangesIntoTheRunnersLane()
+	{
+		Boot();
+		GameObject tractor = Build.Obj("tractor", null, null, 0, 0, 40);
+		tractor.AddComponent<VehicleChangePath>();
+		Runtime.Run(4);
+		Assert.True(PlayerManager.leftPath);
+		Assert.Equal(-1.5f, tractor.transform.position.x, 1);
+	}
+
+	[Fact]
+	public void AMouseDragReadsAsASwipe()
+	{
+		Boot();
+		SwipScript swipe = Runtime.AllObjects().First(o => o.name == "GameManager").GetComponent<SwipScript>();
+		Input.SetMouse(400, 240, true);
+		Runtime.Step();
+		Input.SetMouse(550, 240, true);
+		Runtime.Step();
+		Input.SetMouse(550, 240, false);
+		Runtime.Step();
+		Assert.True(swipe.swipe_right && !swipe.swipe_left);
+	}
+
+	[Fact]
+	public void LoopingSpriteSheetsEachShowEveryFrame()
+	{
+		Boot();
+		SpriteSheet[] sheets = new SpriteSheet[2];
+		for (int i = 0; i < 2; i++)
+		{
+			sheets[i] = Build.Visual("sheet" + i).AddComponent<SpriteSheet>();
+			sheets[i]._uvTieX = 4;
+			sheets[i]._uvTieY = 1;
+			sheets[i]._fps = 0.05f;
+			sheets[i].loop = true;
+		}
+		var shown = new[] { new HashSet<float>(), new HashSet<float>() };
+		for (int f = 0; f < 30; f++)
+		{
+			Runtime.Step();
+			for (int i = 0; i < 2; i++)
+				shown[i].Add(sheets[i].renderer.material.GetTextureOffset("_MainTex").x);
+		}
+		foreach (HashSet<float> offsets in shown)
+			Assert.Equal(new[] { 0f, 0.25f, 0.5f, 0.75f }, offsets.OrderBy(x => x));
 	}
 
 	[Fact]
@@ -240,8 +360,8 @@ public class GameTests
 		Assert.True(Active("pausePush") && !Active("GameOver"));
 	}
 
-	[Fact]
-	public void TheFirstTutorialLessonShowsAndItsFlagIsSaved()
+	/// <summary>The Game scene as a new app's first run has it: no lesson done yet.</summary>
+	static Transform BootFirstRun()
 	{
 		// What an earlier run in this process left, as a new app would have it.
 		tutorialScript.LaneBool = tutorialScript.dartBool = tutorialScript.TapBool = false;
@@ -250,6 +370,13 @@ public class GameTests
 		Transform runner = Boot(false);
 		Runtime.Step();
 		Assert.True(Drawn("Swipe left or right to change lanes."));
+		return runner;
+	}
+
+	[Fact]
+	public void TheFirstTutorialLessonShowsAndItsFlagIsSaved()
+	{
+		Transform runner = BootFirstRun();
 		Assert.Equal("True", PlayerPrefs.GetString("tutorial"));
 		// At the first junction the turning lesson freezes the run until the runner turns.
 		RunUntil(() => PlayerManager.EnableToRotate, 7);
@@ -262,5 +389,18 @@ public class GameTests
 		Host.Swipe("left");
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Drawn("At a junction swipe left or right to turn."));
+	}
+
+	[Fact]
+	public void ADartLessonBeforeTheFirstTurnHidesTheLaneHints()
+	{
+		Transform runner = BootFirstRun();
+		GameObject slide = Build.Obj("slide", null, "slidecollider", runner.position.x, 0, runner.position.z + 2);
+		Build.Box(slide, 2, 1, 0.5f);
+		RunUntil(() => Time.timeScale == 0, 1);
+		Runtime.Step();
+		Assert.True(Drawn("When you slip on water or bump the side of a vehicle, the dart appears."));
+		Assert.False(Drawn("Swipe left or right to change lanes."));
+		Assert.False(Drawn("Skip"));
 	}
 }

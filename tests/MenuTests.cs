@@ -84,6 +84,17 @@ public class MenuTests : IDisposable
 	}
 
 	[Fact]
+	public void TappingADecorationLeavesTheCratesAnswering()
+	{
+		Host.Boot();
+		Build.Box(Crate("crane"), 2, 2, 2);
+		TapCrate("crane");
+		Runtime.Run(1.5f);
+		Assert.True(QuiManager.pInstance.IsScreenActive("Menu"));
+		OpenByCrate("shop", "Shop");
+	}
+
+	[Fact]
 	public void TappingTheShopCrateOpensTheShopAfterItsShake()
 	{
 		Host.Boot();
@@ -200,8 +211,8 @@ public class MenuTests : IDisposable
 	}
 
 	/// <summary>Signs in to the leaderboard with these friends (from a temporary file, since posting
-	/// a score writes into it) and refreshes it.</summary>
-	static void OpenLeaderboard(string friends)
+	/// a score writes into it) and refreshes it; the session may close once the pictures are asked for.</summary>
+	void OpenLeaderboard(string friends, bool logoutAtPictures = false)
 	{
 		string data = Path.Combine(Path.GetTempPath(), "menutests-friends-" + Guid.NewGuid() + ".json");
 		File.WriteAllText(data, friends);
@@ -213,6 +224,10 @@ public class MenuTests : IDisposable
 			Tap("Connect");      // signs in
 			Tap("Connect");      // grants publishing
 			Tap("Refresh");
+			for (int i = 0; logoutAtPictures && i < 60 && !log.ToString().Contains("MOVING TO PIC"); i++)
+				Runtime.Step();
+			if (logoutAtPictures)
+				FacebookAndroid.logout();
 			Runtime.Run(1f);
 		}
 		finally
@@ -221,14 +236,18 @@ public class MenuTests : IDisposable
 		}
 	}
 
-	[Fact]
-	public void TheLeaderboardListsFriendsByScore()
+	/// <summary>Cid has no score for this app and Dee a score of 0: neither is on the board. Pictures
+	/// that fail to load (the session closed) show the default one.</summary>
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void TheLeaderboardListsFriendsByScore(bool logoutAtPictures)
 	{
 		PlayerPrefs.SetInt("HighScore", 150);
-		OpenLeaderboard(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", "friends.json")));
+		OpenLeaderboard(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", "friends.json")), logoutAtPictures);
 
 		string[] names = { "Bob", "Me", "Ann" }, scores = { "300", "150", "90" };
-		Assert.Equal(names, GUI.Drawn.Where(r => r.Kind == "Label" && (names.Contains(r.Caption) || r.Caption == "Cid"))
+		Assert.Equal(names, GUI.Drawn.Where(r => r.Kind == "Label" && (names.Contains(r.Caption) || r.Caption == "Cid" || r.Caption == "Dee"))
 			.Select(r => r.Caption));
 		for (int i = 0; i < names.Length; i++)
 		{
@@ -277,6 +296,19 @@ public class MenuTests : IDisposable
 		// A swipe up over the list scrolls it 150 pixels: the tenth entry comes into the view (y 130 to 470).
 		Host.Swipe("up");
 		Assert.Contains(GUI.Drawn, r => r.Caption == "Unlocked" && r.Enabled && r.Pixels == new Rect(480, 385, 200, 40));
+	}
+
+	[Fact]
+	public void TheIntroMenuShowsItsPlayButtonOnlyWhileShown()
+	{
+		Host.Boot("Intro");
+		Runtime.Run(1f);
+		Func<int> playButtons = () => UIButton.visibleButtons.Count(b => b.filename == "cutsceneplay1.png");
+		Assert.Equal(1, playButtons());
+		quimanage.pInstance.SwitchScreen("menu");
+		Assert.Equal(0, playButtons());
+		quimanage.pInstance.SwitchScreen("MainMenu");
+		Assert.Equal(1, playButtons());
 	}
 
 	[Fact]

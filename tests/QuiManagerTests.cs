@@ -68,9 +68,9 @@ public class QuiManagerTests
 		Host.Tap(back.Pixels.x + 5, back.Pixels.y + 5);
 		Assert.False(manager.IsScreenActive("B"));
 
-		// Popping the only screen leaves the stack empty but shows that screen again.
+		// Popping the only screen leaves the stack empty and nothing shown.
 		manager.PopScreen();
 		Assert.False(manager.IsScreenActive("A"));
-		Assert.True(manager.FindScreen("A")._Visible);
+		Assert.False(manager.FindScreen("A")._Visible);
 	}
 }

@@ -119,7 +119,7 @@ namespace UnityPlayer
 					Crate(t, -Lane, 14);
 					Crate(t, Lane, 22);
 					Crate(t, -Lane, 30);
-					Part(t, "cratePile", "Crates", Lane, 0, 34, 1.2f, 1, 1.2f);
+					Crate(t, Lane, 34);
 				}),
 				Section("harbour", Short, true, true, false, t =>
 				{
@@ -351,7 +351,7 @@ namespace UnityPlayer
 		}
 
 		/// <summary>Where a city section's spawn points stand along it, and in which lane. The pool puts
-		/// two beetles on points 1 to 3 and two slower trucks on 3 to 6: point 1 stands alone in the
+		/// two beetles on points 1 to 3 and two slower trucks on 4 to 6: point 1 stands alone in the
 		/// right lane, 2 to 4 in the left one far enough behind it to change lanes between them, and
 		/// trucks on 5 and 6 are past the junction before the runner turns there. Nothing places on 7 and 8.</summary>
 		static readonly float[] CitySpawnZ = { 6, 16, 26, 36, 55, 60, 31, 46 };

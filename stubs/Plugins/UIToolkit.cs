@@ -71,6 +71,12 @@ public class UIButton
 		return b;
 	}
 
+	/// <summary>Takes the button off the screen for good.</summary>
+	public void destroy()
+	{
+		buttons.Remove(this);
+	}
+
 	public void setSize(float width, float height)
 	{
 		this.width = width;

@@ -92,6 +92,8 @@ namespace UnityEngine
     {
         /// <summary>Plays nothing; a null clip is allowed.</summary>
         public void PlayOneShot(AudioClip clip) { }
+        /// <summary>Nothing is ever sounding, as nothing is played.</summary>
+        public bool isPlaying { get { return false; } }
     }
 
     public class AudioListener : Behaviour
