@@ -16,11 +16,9 @@ public class cameraPath : MonoBehaviour
 	void cameraMovenment ()
 	{
 		const bool side = true;
-		bool cameraState = levelstats.cameraRotation;
-		bool Switch = cameraState;
 		// false gives the view from behind at normal speed. true gives the side view, with
 		// auto-rotate on, player movement off and the side speed.
-		switch (Switch) {
+		switch (levelstats.cameraRotation) {
 		case false:
 			levelstats.disablePlayerMovenment = false;
 			levelstats.enableAutoRotate = false;
