@@ -166,8 +166,8 @@ public class Qui_GetCoins : QuiScreen {
 	void HandleGetTapPointsSucceeded (int points)
 	{ 
 		print("HandleGetTapPointsSucceeded: " + points);
-		int helloint = TapjoyPlugin.QueryTapPoints();
-		TapjoyPlugin.SpendTapPoints(helloint);
+		int currencyEarned = TapjoyPlugin.QueryTapPoints();
+		TapjoyPlugin.SpendTapPoints(currencyEarned);
 	}
 	
 	public void HandleGetTapPointsFailed()
