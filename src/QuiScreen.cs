@@ -508,7 +508,7 @@ public class QuiScreen : MonoBehaviour {
 			{
 				// The item's _Name must parse as an int because it is the window ID; int.Parse
 				// throws on any other text.
-				GUI.Window ((int) int.Parse( it._Name), rt, MyWindowComp, string.Empty);
+				GUI.Window (int.Parse( it._Name), rt, MyWindowComp, string.Empty);
 				break;	
 			}
 			
@@ -573,13 +573,13 @@ public class QuiScreen : MonoBehaviour {
 	/// Columns sit at fixed design-unit offsets from the row origin: caption at +0, texture [0] at
 	/// +50, name at +200 and _highscore at +500.
 	/// </summary>
-	void LeaderBoardRow (Rect StartPos,QuiItem temp)
+	void LeaderBoardRow (Rect StartPos,QuiItem it)
 	{
 
-		GUI.Label(new Rect(StartPos.x,StartPos.y, 30f, 50f), temp._Caption);
-		GUI.DrawTexture(new Rect(StartPos.x + 50 , StartPos.y, 50f, 50f),temp._TexIfAny[0]);
-		GUI.Label(new Rect(StartPos.x +200,StartPos.y, 250f, 40f),temp._Name);
-		GUI.Label(new Rect(StartPos.x +500, StartPos.y, 100f, 50f),temp._highscore);
+		GUI.Label(new Rect(StartPos.x,StartPos.y, 30f, 50f), it._Caption);
+		GUI.DrawTexture(new Rect(StartPos.x + 50 , StartPos.y, 50f, 50f),it._TexIfAny[0]);
+		GUI.Label(new Rect(StartPos.x +200,StartPos.y, 250f, 40f),it._Name);
+		GUI.Label(new Rect(StartPos.x +500, StartPos.y, 100f, 50f),it._highscore);
 
 
 	}
