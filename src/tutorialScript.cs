@@ -55,8 +55,6 @@ public class tutorialScript : QuiScreen
         BGImage = FindItem("imgBG");
         skipTutorial._Visibility = false;
         BGImage._Visibility = false;
-        // This local shadows the field and is never read here.
-        int level = PhaseManager.level;
 
         if (PlayerPrefs.GetString("laneBool") == "True")
         {
