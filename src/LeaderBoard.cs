@@ -206,8 +206,7 @@ public class LeaderBoard : QuiScreen {
 			else
 			{
 				#region result is not null
-				System.Collections.Generic.Dictionary<string,object> fbDetails = new System.Collections.Generic.Dictionary<string, object>();
-				fbDetails = result as System.Collections.Generic.Dictionary<string,object>;
+				System.Collections.Generic.Dictionary<string,object> fbDetails = result as System.Collections.Generic.Dictionary<string,object>;
 				Debug.Log(fbDetails["name"].ToString()+" is logged in");
 				levelstats.fb_id=fbDetails["id"].ToString();
 				levelstats.fb_name=fbDetails["name"].ToString();
@@ -236,15 +235,11 @@ public class LeaderBoard : QuiScreen {
 		{
 			#region result not null
 
-			System.Collections.Generic.Dictionary<string,object> fbFriendsList = new System.Collections.Generic.Dictionary<string, object>();
-			fbFriendsList = result as System.Collections.Generic.Dictionary<string,object>;
-			friendsList = new System.Collections.Generic.List<object>();
+			System.Collections.Generic.Dictionary<string,object> fbFriendsList = result as System.Collections.Generic.Dictionary<string,object>;
 			friendsList = fbFriendsList["data"] as  System.Collections.Generic.List<object>;
 			foreach(System.Collections.Generic.Dictionary<string,object> dict in friendsList)
 			{
-				System.Collections.Generic.Dictionary<string,object> dict1 = new System.Collections.Generic.Dictionary<string, object>();
-				dict1 = dict as System.Collections.Generic.Dictionary<string,object>;
-				friendId=dict1["id"].ToString();
+				friendId=dict["id"].ToString();
 			}
 
 			//START FETCHING EACH FRIENDS SCORE!!!!!!!
@@ -263,10 +258,8 @@ public class LeaderBoard : QuiScreen {
 	IEnumerator GetFriendsScore(){
 
 
-		foreach(System.Collections.Generic.Dictionary<string,object> temp in friendsList)
+		foreach(System.Collections.Generic.Dictionary<string,object> data in friendsList)
 		{
-			System.Collections.Generic.Dictionary<string,object> data = new System.Collections.Generic.Dictionary<string, object>();
-			data = temp as System.Collections.Generic.Dictionary<string,object>;
 			friendId=data["id"].ToString();
 
 			Debug.Log("Friends name "+data["name"].ToString());
@@ -278,12 +271,12 @@ public class LeaderBoard : QuiScreen {
 			// Friends with no score for this app (localScore 0) are left off the board.
 			if(localScore!=0)
 			{
-				FacebookLeaderBoard temp1 = new FacebookLeaderBoard();
-				temp1.id=friendId;
-				temp1.name=data["name"].ToString();
-				temp1.score=localScore;
-				temp1.pic=profileImge2;
-				FbL.Add(temp1);
+				FacebookLeaderBoard friendEntry = new FacebookLeaderBoard();
+				friendEntry.id=friendId;
+				friendEntry.name=data["name"].ToString();
+				friendEntry.score=localScore;
+				friendEntry.pic=profileImge2;
+				FbL.Add(friendEntry);
 				FriendsCount++;
 			}
 			// Reset before the next friend so the wait loop blocks until the next callback.
@@ -292,12 +285,12 @@ public class LeaderBoard : QuiScreen {
 
 		// The player is always added last, using the local high score, so even with no friends the
 		// board has one row.
-		FacebookLeaderBoard temp2 = new FacebookLeaderBoard();
-		temp2.id=levelstats.fb_id;
-		temp2.name=levelstats.fb_name;
-		temp2.score=levelstats.HighScore;
-		temp2.pic=profileImge2;
-		FbL.Add (temp2);
+		FacebookLeaderBoard myEntry = new FacebookLeaderBoard();
+		myEntry.id=levelstats.fb_id;
+		myEntry.name=levelstats.fb_name;
+		myEntry.score=levelstats.HighScore;
+		myEntry.pic=profileImge2;
+		FbL.Add (myEntry);
 		Debug.Log("SCORE OVER");
 		Debug.Log("Friends Count "+FriendsCount);
 
@@ -333,11 +326,9 @@ public class LeaderBoard : QuiScreen {
 		else
 		{
 			#region result is not null
-			System.Collections.Generic.Dictionary<string,object> scoreList = new System.Collections.Generic.Dictionary<string, object>();
-			scoreList = result as System.Collections.Generic.Dictionary<string,object>;
+			System.Collections.Generic.Dictionary<string,object> scoreList = result as System.Collections.Generic.Dictionary<string,object>;
 
-			System.Collections.Generic.List<object> scoreArray = new System.Collections.Generic.List<object>();
-			scoreArray = scoreList["data"] as System.Collections.Generic.List<object>;
+			System.Collections.Generic.List<object> scoreArray = scoreList["data"] as System.Collections.Generic.List<object>;
 			
 
 			#region scorearray count 0
@@ -350,13 +341,10 @@ public class LeaderBoard : QuiScreen {
 			else
 			{
 				#region got score
-				foreach(System.Collections.Generic.Dictionary<string,object> temp in scoreArray)
+				foreach(System.Collections.Generic.Dictionary<string,object> data1 in scoreArray)
 				{
 					Debug.Log("ROWAN");
-					System.Collections.Generic.Dictionary<string,object> data1 = new System.Collections.Generic.Dictionary<string, object>();
-					data1 = temp as System.Collections.Generic.Dictionary<string,object>;
-					System.Collections.Generic.Dictionary<string,object> app = new System.Collections.Generic.Dictionary<string, object>();
-					app = data1["application"] as System.Collections.Generic.Dictionary<string,object>;
+					System.Collections.Generic.Dictionary<string,object> app = data1["application"] as System.Collections.Generic.Dictionary<string,object>;
 					if(app["id"].ToString().CompareTo(App_id)==0)
 					{
 
@@ -404,8 +392,8 @@ public class LeaderBoard : QuiScreen {
 			// this one is stored.
 			while (!gotThePic)
 				yield return 0; 
-			FacebookLeaderBoard temp = (FacebookLeaderBoard)FbL[i];
-			temp.pic=profileImge;
+			FacebookLeaderBoard entry = (FacebookLeaderBoard)FbL[i];
+			entry.pic=profileImge;
 			gotThePic = false;
 		}
 		CreateQuiItems ();
@@ -422,10 +410,8 @@ public class LeaderBoard : QuiScreen {
 			{
 				
 				string url;
-				System.Collections.Generic.Dictionary<string,object> dict = new System.Collections.Generic.Dictionary<string, object>();
-				dict = obj as System.Collections.Generic.Dictionary<string,object>;
-				System.Collections.Generic.Dictionary<string,object> data1 = new System.Collections.Generic.Dictionary<string, object>();
-				data1 = dict["data"] as System.Collections.Generic.Dictionary<string,object>;
+				System.Collections.Generic.Dictionary<string,object> dict = obj as System.Collections.Generic.Dictionary<string,object>;
+				System.Collections.Generic.Dictionary<string,object> data1 = dict["data"] as System.Collections.Generic.Dictionary<string,object>;
 				url = data1["url"].ToString();
 				bool silhouette =(bool) data1["is_silhouette"];
 				// Silhouette means no real photo; a null url makes GetImageTexture use the default
