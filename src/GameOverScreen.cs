@@ -75,9 +75,9 @@ public class GameOverScreen : QuiScreen
             setPlayerPref = false;
         }
 
-        CoinsNumber._Caption = ((prevCoins + levelstats.Coins)).ToString();
-        MetersScore._Caption = (levelstats.meters).ToString();
-        score._Caption = (levelstats.score).ToString();
+        CoinsNumber._Caption = (prevCoins + levelstats.Coins).ToString();
+        MetersScore._Caption = levelstats.meters.ToString();
+        score._Caption = levelstats.score.ToString();
     }
 
 }
