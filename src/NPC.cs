@@ -15,12 +15,12 @@ public class NPC :MonoBehaviour {
 	/// <summary>
 	/// The model turns 180 degrees only when the direction changes.
 	/// </summary>
-	void SwitchState(AnimState temp)
+	void SwitchState(AnimState state)
 	{
-		if(Npc_State == temp) 
+		if(Npc_State == state) 
 			return;
 		else 
-			Npc_State = temp;
+			Npc_State = state;
 		transform.Rotate(0f,180f,0f);
 	}
 
