@@ -26,21 +26,21 @@ public class ObjectPool : MonoBehaviour {
 	}
 	public static void positioning (Transform[] pos)
 	{
-		// Ints has an exclusive upper bound, so beetles get two different points from 0 to 2 and
-		// trucks two from 3 to 5.
-		int[] ints1 = returnsIntArrayWithoutDuplicates(0,3,2);
+		// Random.Range over ints excludes the upper bound, so beetles get two different points from
+		// 0 to 2 and trucks two from 3 to 5.
+		int[] beetlePoints = returnsIntArrayWithoutDuplicates(0,3,2);
 
-		int[] ints2 = returnsIntArrayWithoutDuplicates(3,6,2);
+		int[] truckPoints = returnsIntArrayWithoutDuplicates(3,6,2);
 		
 		// Only the first two beetles and trucks are placed; bikes are never placed here.
-		for(int i = 0; i < ints1.Length; i++)
+		for(int i = 0; i < beetlePoints.Length; i++)
 		{
 			// The point array needs at least 6 entries.
-			beetles[i].transform.position = new Vector3(pos[ints1[i]].transform.position.x,pos[ints1[i]].transform.position.y,pos[ints1[i]].transform.position.z);
-			beetles[i].transform.rotation = Quaternion.Euler(new Vector3(beetles[i].transform.eulerAngles.x,pos[ints1[i]].eulerAngles.y,beetles[i].transform.eulerAngles.z));
+			beetles[i].transform.position = new Vector3(pos[beetlePoints[i]].transform.position.x,pos[beetlePoints[i]].transform.position.y,pos[beetlePoints[i]].transform.position.z);
+			beetles[i].transform.rotation = Quaternion.Euler(new Vector3(beetles[i].transform.eulerAngles.x,pos[beetlePoints[i]].eulerAngles.y,beetles[i].transform.eulerAngles.z));
 
-			trucks[i].transform.position = new Vector3(pos[ints2[i]].transform.position.x,pos[ints2[i]].transform.position.y,pos[ints2[i]].transform.position.z);
-			trucks[i].transform.rotation = Quaternion.Euler(new Vector3(trucks[i].transform.eulerAngles.x,pos[ints2[i]].eulerAngles.y,trucks[i].transform.eulerAngles.z));
+			trucks[i].transform.position = new Vector3(pos[truckPoints[i]].transform.position.x,pos[truckPoints[i]].transform.position.y,pos[truckPoints[i]].transform.position.z);
+			trucks[i].transform.rotation = Quaternion.Euler(new Vector3(trucks[i].transform.eulerAngles.x,pos[truckPoints[i]].eulerAngles.y,trucks[i].transform.eulerAngles.z));
 
 
 			
