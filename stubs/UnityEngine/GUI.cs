@@ -65,7 +65,7 @@ namespace UnityEngine
             BeginCall();
         }
 
-        // Frame step 9, before any OnGUI.
+        // Runtime.Step calls this each frame before any OnGUI.
         internal static void BeginFrame()
         {
             Drawn.Clear();

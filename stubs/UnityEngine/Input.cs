@@ -57,7 +57,7 @@ namespace UnityEngine
             q.Enqueue(down);
         }
 
-        // Frame step 1.
+        // Runtime.Step calls this first in each frame.
         internal static void BeginFrame()
         {
             float oldX = mx, oldY = my;

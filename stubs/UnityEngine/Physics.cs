@@ -141,7 +141,7 @@ namespace UnityEngine
             return null;
         }
 
-        /// <summary>Frame step 5: OnTriggerEnter/Stay/Exit for overlapping pairs.</summary>
+        /// <summary>Each frame before Update: OnTriggerEnter/Stay/Exit for overlapping pairs.</summary>
         internal static void UpdateTriggers()
         {
             List<Collider> cols = UsableColliders();

@@ -139,7 +139,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Frame step 7: resumes every routine whose wait is over.</summary>
+        /// <summary>Each frame after Update: resumes every routine whose wait is over.</summary>
         internal static void ResumeAll()
         {
             foreach (Coroutine c in running.ToArray())
